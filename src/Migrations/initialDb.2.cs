@@ -1,0 +1,11 @@
+using Microsoft.EntityFrameworkCore.Migrations;
+
+#nullable disable
+
+namespace PribeVik.Persistence.Migrations
+{
+    /// <inheritdoc />
+    public partial class initialDb : Migration
+    {
+    }
+}
