@@ -105,7 +105,7 @@ namespace PribeVik.Persistence
         /// A TenantId of zero means unset; an explicit non-zero value, even another tenant's, is
         /// kept.
         /// </summary>
-        private static void SetTenantProperties(object entityAsObj, long tenantId)
+        internal static void SetTenantProperties(object entityAsObj, long tenantId)
         {
             if (entityAsObj is not ITenant tenantEntity)
             {
@@ -118,7 +118,7 @@ namespace PribeVik.Persistence
             }
         }
 
-        private static void SetCreationAuditProperties(object entityAsObj, long? userId)
+        internal static void SetCreationAuditProperties(object entityAsObj, long? userId)
         {
             var objType = entityAsObj.GetType();
 
@@ -162,7 +162,7 @@ namespace PribeVik.Persistence
             }
         }
 
-        private static void SetModificationAuditProperties(object entityAsObj, long? userId)
+        internal static void SetModificationAuditProperties(object entityAsObj, long? userId)
         {
             var objType = entityAsObj.GetType();
 

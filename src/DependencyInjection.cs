@@ -1,5 +1,4 @@
 using PribeVik.Application.Iam.Interfaces;
-using PribeVik.Domain.Core.Entities;
 using PribeVik.Domain.Iam.Entities;
 using PribeVik.Domain.Ten.Entities;
 using Microsoft.EntityFrameworkCore;

@@ -1,9 +1,12 @@
+using Microsoft.EntityFrameworkCore.Infrastructure;
 using Microsoft.EntityFrameworkCore.Migrations;
 
 #nullable disable
 
 namespace PribeVik.Persistence.Migrations;
 
+[DbContext(typeof(ApplicationDbContext))]
+[Migration("20260211130000_AddBasePriceRuleUniqueActiveIndex")]
 public class AddBasePriceRuleUniqueActiveIndex : Migration
 {
     protected override void Up(MigrationBuilder migrationBuilder)

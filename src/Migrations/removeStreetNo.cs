@@ -1,4 +1,3 @@
-using PribeVik.Common.Constants;
 using PribeVik.Domain.Entities;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.EntityFrameworkCore.Infrastructure;

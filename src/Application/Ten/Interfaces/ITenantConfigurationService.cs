@@ -1,0 +1,6 @@
+namespace PribeVik.Application.Ten.Interfaces;
+
+public interface ITenantConfigurationService
+{
+    Task SeedModulesAndScreens(long tenantId);
+}

@@ -1,0 +1,6 @@
+namespace PribeVik.Domain.Common;
+
+public interface ICreationAudited
+{
+    long? CreatedByUserId { get; set; }
+}

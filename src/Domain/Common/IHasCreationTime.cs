@@ -1,0 +1,6 @@
+namespace PribeVik.Domain.Common;
+
+public interface IHasCreationTime
+{
+    DateTime CreatedDate { get; set; }
+}

@@ -1,0 +1,6 @@
+namespace PribeVik.Domain.Common;
+
+public interface IHasModificationTime
+{
+    DateTime? ModifiedDate { get; set; }
+}

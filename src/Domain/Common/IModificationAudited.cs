@@ -1,0 +1,6 @@
+namespace PribeVik.Domain.Common;
+
+public interface IModificationAudited
+{
+    long? ModifiedBy { get; set; }
+}

@@ -1,0 +1,6 @@
+namespace PribeVik.Domain.Common;
+
+public interface ITenant
+{
+    long TenantId { get; set; }
+}

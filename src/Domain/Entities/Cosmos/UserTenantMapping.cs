@@ -1,0 +1,5 @@
+namespace PribeVik.Domain.Entities.Cosmos;
+
+public class UserTenantMapping : CosmosEntity
+{
+}

@@ -1,0 +1,7 @@
+using PribeVik.Domain.Common;
+
+namespace PribeVik.Domain.Entities.Esm;
+
+public class PremiumRule : TenantEntity
+{
+}

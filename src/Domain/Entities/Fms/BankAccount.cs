@@ -1,0 +1,8 @@
+using PribeVik.Domain.Common;
+
+namespace PribeVik.Domain.Entities.Fms;
+
+public class BankAccount : TenantEntity
+{
+    public long BankAccountTypeId { get; set; }
+}

@@ -1,0 +1,14 @@
+using PribeVik.Domain.Common;
+
+namespace PribeVik.Domain.Iam.Entities;
+
+public class RoleScreenPermission : TenantEntity
+{
+    public long RoleId { get; set; }
+    public long ScreenId { get; set; }
+    public bool CanView { get; set; }
+    public bool CanCreate { get; set; }
+    public bool CanEdit { get; set; }
+    public bool CanDelete { get; set; }
+    public bool CanExport { get; set; }
+}
