@@ -54,5 +54,6 @@ public class MigrationTests
 
         var script = context.GetService<IMigrator>().GenerateScript();
         Assert.Contains("CREATE TABLE [Fms].[GL_JournalLine]", script);
+        Assert.Contains("CREATE UNIQUE INDEX [IX_Esm_BasePriceRule_TenantId_PlotSizeId_PlotUseTypeId] ON [Esm].[BasePriceRule] ([TenantId], [PlotSizeId], [PlotUseTypeId]) WHERE [IsActive] = 1", script);
     }
 }
