@@ -45,18 +45,18 @@ public static class ApplicationDbContextSeed
                 await AddRolesAsync(identityService, tenantId);
                 // This is 0 whenever the admin was not seeded or did not get its role. The mock
                 // user on the next line then carries userId 0.
-                var userId = await SeedAdminAsync(identityService, (long)tenantId, tenantCode);
+                var userId = await SeedAdminAsync(identityService, tenantId, tenantCode);
 
                 // Update mock user with actual tenant and user ID after creation
                 currentUserService.SetMockUser(userId: userId, tenantId: tenantId);
 
                 // Screens must exist before permissions are seeded. The permission step reads the
                 // active screens and skips itself when there are none.
-                await tenantConfigurationService.SeedModulesAndScreens((long)tenantId);
+                await tenantConfigurationService.SeedModulesAndScreens(tenantId);
 
                 // Runs after roles and screens so that every active role can be paired with every
                 // active screen.
-                await SeedRoleScreenPermissionsAsync(roleScreenPermissionService, identityService, context, (long)tenantId);
+                await SeedRoleScreenPermissionsAsync(roleScreenPermissionService, identityService, context, tenantId);
                 // Mail settings and the lookup lists depend only on the tenant id, so their order
                 // after the permission step does not matter to them.
                 await SeedTenantConfigurationAsync(context, tenantId, tenantData, configuration);
@@ -101,7 +101,7 @@ public static class ApplicationDbContextSeed
 
         // The normalized fields use the upper-invariant email so that lookups by normalized name
         // or email match the stored user regardless of case.
-        var user = new PribeVik.Domain.Iam.Entities.User
+        var user = new User
         {
             Email = userData.Email,
             UserName = userData.Email,
@@ -203,7 +203,7 @@ public static class ApplicationDbContextSeed
 
         // Create tenant using data from dictionary
         // The mock user and tenant ID are already set in the SeedDataAsync method
-        var newTenant = new Domain.Ten.Entities.Tenant
+        var newTenant = new Tenant
         {
             Name = tenantData.Name,
             PrimaryDomain = tenantData.PrimaryDomain,
@@ -266,7 +266,7 @@ public static class ApplicationDbContextSeed
         var defaultIsBodyHtml = bool.TryParse(smtpSection["IsBodyHtml"], out var isBodyHtml) ? isBodyHtml : true;
 
         // Create TenantConfiguration using data from dictionary, fallback to appsettings.json
-        var tenantConfiguration = new PribeVik.Domain.Ten.Entities.TenantConfiguration
+        var tenantConfiguration = new TenantConfiguration
         {
             TenantId = tenantId,
             SmtpSenderAddress = tenantData.SmtpSenderAddress ?? defaultSenderAddress,
@@ -348,7 +348,7 @@ public static class ApplicationDbContextSeed
     {
         Console.WriteLine($"Seeding VoucherTypes for Tenant ID: {tenantId}");
 
-        var voucherTypes = PribeVik.Common.Dictionaries.VoucherTypeDictionary.GetVoucherTypes();
+        var voucherTypes = VoucherTypeDictionary.GetVoucherTypes();
 
         foreach (var voucherTypeData in voucherTypes)
         {
@@ -364,7 +364,7 @@ public static class ApplicationDbContextSeed
                 continue;
             }
 
-            var voucherType = new PribeVik.Domain.Entities.Esm.VoucherType
+            var voucherType = new VoucherType
             {
                 Name = voucherTypeData.Name,
                 IsActive = true,
@@ -385,7 +385,7 @@ public static class ApplicationDbContextSeed
     {
         Console.WriteLine($"Seeding VoucherStatuses for Tenant ID: {tenantId}");
 
-        var voucherStatuses = PribeVik.Common.Dictionaries.VoucherStatusDictionary.GetVoucherStatuses();
+        var voucherStatuses = VoucherStatusDictionary.GetVoucherStatuses();
 
         foreach (var voucherStatusData in voucherStatuses)
         {
@@ -399,7 +399,7 @@ public static class ApplicationDbContextSeed
                 continue;
             }
 
-            var voucherStatus = new PribeVik.Domain.Entities.Esm.VoucherStatus
+            var voucherStatus = new VoucherStatus
             {
                 Name = voucherStatusData.Name,
                 IsActive = true,
@@ -417,7 +417,7 @@ public static class ApplicationDbContextSeed
     {
         Console.WriteLine($"Seeding PaymentMethods for Tenant ID: {tenantId}");
 
-        var paymentMethods = PribeVik.Common.Dictionaries.PaymentMethodDictionary.GetPaymentMethods();
+        var paymentMethods = PaymentMethodDictionary.GetPaymentMethods();
 
         foreach (var paymentMethodData in paymentMethods)
         {
@@ -431,7 +431,7 @@ public static class ApplicationDbContextSeed
                 continue;
             }
 
-            var paymentMethod = new PribeVik.Domain.Entities.Fms.PaymentMethod
+            var paymentMethod = new PaymentMethod
             {
                 Name = paymentMethodData.Name,
                 IsActive = true,
@@ -449,7 +449,7 @@ public static class ApplicationDbContextSeed
     {
         Console.WriteLine($"Seeding CustomerTypes for Tenant ID: {tenantId}");
 
-        var customerTypes = PribeVik.Common.Dictionaries.CustomerTypeDictionary.GetCustomerTypes();
+        var customerTypes = CustomerTypeDictionary.GetCustomerTypes();
 
         foreach (var customerTypeData in customerTypes)
         {
@@ -463,7 +463,7 @@ public static class ApplicationDbContextSeed
                 continue;
             }
 
-            var customerType = new PribeVik.Domain.Entities.Crm.CustomerType
+            var customerType = new CustomerType
             {
                 Name = customerTypeData.Name,
                 IsActive = true,
@@ -481,7 +481,7 @@ public static class ApplicationDbContextSeed
     {
         Console.WriteLine($"Seeding OwnershipRoles for Tenant ID: {tenantId}");
 
-        var ownershipRoles = PribeVik.Common.Dictionaries.OwnershipRoleDictionary.GetOwnershipRoles();
+        var ownershipRoles = OwnershipRoleDictionary.GetOwnershipRoles();
 
         foreach (var ownershipRoleData in ownershipRoles)
         {
@@ -495,7 +495,7 @@ public static class ApplicationDbContextSeed
                 continue;
             }
 
-            var ownershipRole = new PribeVik.Domain.Entities.Esm.OwnershipRole
+            var ownershipRole = new OwnershipRole
             {
                 Name = ownershipRoleData.Name,
                 IsActive = true,
@@ -513,7 +513,7 @@ public static class ApplicationDbContextSeed
     {
         Console.WriteLine($"Seeding PremiumModes for Tenant ID: {tenantId}");
 
-        var premiumModes = PribeVik.Common.Dictionaries.PremiumModeDictionary.GetPremiumModes();
+        var premiumModes = PremiumModeDictionary.GetPremiumModes();
 
         foreach (var premiumModeData in premiumModes)
         {
@@ -527,7 +527,7 @@ public static class ApplicationDbContextSeed
                 continue;
             }
 
-            var premiumMode = new PribeVik.Domain.Entities.Esm.PremiumMode
+            var premiumMode = new PremiumMode
             {
                 Name = premiumModeData.Name,
                 IsActive = true,
@@ -545,7 +545,7 @@ public static class ApplicationDbContextSeed
     {
         Console.WriteLine($"Seeding PlotFileStatuses for Tenant ID: {tenantId}");
 
-        var plotFileStatuses = PribeVik.Common.Dictionaries.PlotFileStatusDictionary.GetPlotFileStatuses();
+        var plotFileStatuses = PlotFileStatusDictionary.GetPlotFileStatuses();
 
         foreach (var plotFileStatusData in plotFileStatuses)
         {
@@ -559,7 +559,7 @@ public static class ApplicationDbContextSeed
                 continue;
             }
 
-            var plotFileStatus = new PribeVik.Domain.Entities.Esm.PlotFileStatus
+            var plotFileStatus = new PlotFileStatus
             {
                 Name = plotFileStatusData.Name,
                 IsActive = true,
@@ -577,7 +577,7 @@ public static class ApplicationDbContextSeed
     {
         Console.WriteLine($"Seeding BookingStatuses for Tenant ID: {tenantId}");
 
-        var bookingStatuses = PribeVik.Common.Dictionaries.BookingStatusDictionary.GetBookingStatuses();
+        var bookingStatuses = BookingStatusDictionary.GetBookingStatuses();
 
         foreach (var bookingStatusData in bookingStatuses)
         {
@@ -591,7 +591,7 @@ public static class ApplicationDbContextSeed
                 continue;
             }
 
-            var bookingStatus = new PribeVik.Domain.Entities.Esm.BookingStatus
+            var bookingStatus = new BookingStatus
             {
                 Name = bookingStatusData.Name,
                 IsActive = true,
@@ -609,7 +609,7 @@ public static class ApplicationDbContextSeed
     {
         Console.WriteLine($"Seeding PlotFaceDirections for Tenant ID: {tenantId}");
 
-        var plotFaceDirections = PribeVik.Common.Dictionaries.PlotFaceDirectionDictionary.GetPlotFaceDirections();
+        var plotFaceDirections = PlotFaceDirectionDictionary.GetPlotFaceDirections();
 
         foreach (var plotFaceDirectionData in plotFaceDirections)
         {
@@ -623,7 +623,7 @@ public static class ApplicationDbContextSeed
                 continue;
             }
 
-            var plotFaceDirection = new PribeVik.Domain.Entities.Esm.PlotFaceDirection
+            var plotFaceDirection = new PlotFaceDirection
             {
                 Name = plotFaceDirectionData.Name,
                 IsActive = true,
@@ -641,7 +641,7 @@ public static class ApplicationDbContextSeed
     {
         Console.WriteLine($"Seeding FeatureTypes for Tenant ID: {tenantId}");
 
-        var featureTypes = PribeVik.Common.Dictionaries.FeatureTypeDictionary.GetFeatureTypes();
+        var featureTypes = FeatureTypeDictionary.GetFeatureTypes();
 
         foreach (var featureTypeData in featureTypes)
         {
@@ -657,7 +657,7 @@ public static class ApplicationDbContextSeed
                 continue;
             }
 
-            var featureType = new PribeVik.Domain.Entities.Esm.FeatureType
+            var featureType = new FeatureType
             {
                 Code = featureTypeData.Code,
                 Name = featureTypeData.Name,
@@ -676,7 +676,7 @@ public static class ApplicationDbContextSeed
     {
         Console.WriteLine($"Seeding PlotUseTypes for Tenant ID: {tenantId}");
 
-        var plotUseTypes = PribeVik.Common.Dictionaries.PlotUseTypeDictionary.GetPlotUseTypes();
+        var plotUseTypes = PlotUseTypeDictionary.GetPlotUseTypes();
 
         foreach (var plotUseTypeData in plotUseTypes)
         {
@@ -690,7 +690,7 @@ public static class ApplicationDbContextSeed
                 continue;
             }
 
-            var plotUseType = new PribeVik.Domain.Entities.Esm.PlotUseType
+            var plotUseType = new PlotUseType
             {
                 Name = plotUseTypeData.Name,
                 IsSellable = plotUseTypeData.IsSellable,
@@ -778,7 +778,7 @@ public static class ApplicationDbContextSeed
         var appConfigJson = JsonSerializer.Serialize(appConfig, jsonOptions);
         var layoutConfigJson = JsonSerializer.Serialize(layoutConfig, jsonOptions);
 
-        var tenantThemeConfiguration = new PribeVik.Domain.Ten.Entities.TenantThemeConfiguration
+        var tenantThemeConfiguration = new TenantThemeConfiguration
         {
             TenantId = tenantId,
             AppConfig = appConfigJson,
@@ -811,7 +811,7 @@ public static class ApplicationDbContextSeed
                 continue;
             }
 
-            var contactType = new PribeVik.Domain.Entities.Crm.ContactType
+            var contactType = new ContactType
             {
                 Name = contactTypeData.Name,
                 IsActive = true,
@@ -843,7 +843,7 @@ public static class ApplicationDbContextSeed
                 continue;
             }
 
-            var addressType = new PribeVik.Domain.Entities.Crm.AddressType
+            var addressType = new AddressType
             {
                 Name = addressTypeData.Name,
                 IsActive = true,
@@ -875,7 +875,7 @@ public static class ApplicationDbContextSeed
                 continue;
             }
 
-            var relationshipType = new PribeVik.Domain.Entities.Crm.RelationshipType
+            var relationshipType = new RelationshipType
             {
                 Name = relationshipTypeData.Name,
                 IsActive = true,
@@ -907,7 +907,7 @@ public static class ApplicationDbContextSeed
 
     private static async Task SeedBankAccountTypesAsync(ApplicationDbContext context, long tenantId)
     {
-        foreach (var item in PribeVik.Common.Dictionaries.BankAccountTypeDictionary.GetBankAccountTypes())
+        foreach (var item in BankAccountTypeDictionary.GetBankAccountTypes())
         {
             // AnyAsync only asks whether a row exists. It loads nothing, because the row itself is
             // never used.
@@ -916,7 +916,7 @@ public static class ApplicationDbContextSeed
                 .AnyAsync(e => e.Name == item.Name && e.TenantId == tenantId);
             if (!exists)
             {
-                await context.BankAccountTypes.AddAsync(new PribeVik.Domain.Entities.Fms.BankAccountType
+                await context.BankAccountTypes.AddAsync(new BankAccountType
                 {
                     Name = item.Name,
                     IsActive = true,
@@ -931,14 +931,14 @@ public static class ApplicationDbContextSeed
 
     private static async Task SeedPaymentInstrumentMethodsAsync(ApplicationDbContext context, long tenantId)
     {
-        foreach (var item in PribeVik.Common.Dictionaries.PaymentInstrumentMethodDictionary.GetPaymentInstrumentMethods())
+        foreach (var item in PaymentInstrumentMethodDictionary.GetPaymentInstrumentMethods())
         {
             var exists = await context.PaymentInstrumentMethods
                 .AsNoTracking()
                 .AnyAsync(e => e.Name == item.Name && e.TenantId == tenantId);
             if (!exists)
             {
-                await context.PaymentInstrumentMethods.AddAsync(new PribeVik.Domain.Entities.Fms.PaymentInstrumentMethod
+                await context.PaymentInstrumentMethods.AddAsync(new PaymentInstrumentMethod
                 {
                     Name = item.Name,
                     IsActive = true,
@@ -951,14 +951,14 @@ public static class ApplicationDbContextSeed
 
     private static async Task SeedPaymentClearingStatusesAsync(ApplicationDbContext context, long tenantId)
     {
-        foreach (var item in PribeVik.Common.Dictionaries.PaymentClearingStatusDictionary.GetPaymentClearingStatuses())
+        foreach (var item in PaymentClearingStatusDictionary.GetPaymentClearingStatuses())
         {
             var exists = await context.PaymentClearingStatuses
                 .AsNoTracking()
                 .AnyAsync(e => e.Name == item.Name && e.TenantId == tenantId);
             if (!exists)
             {
-                await context.PaymentClearingStatuses.AddAsync(new PribeVik.Domain.Entities.Fms.PaymentClearingStatus
+                await context.PaymentClearingStatuses.AddAsync(new PaymentClearingStatus
                 {
                     Name = item.Name,
                     IsActive = true,
@@ -971,14 +971,14 @@ public static class ApplicationDbContextSeed
 
     private static async Task SeedPaymentStatusesAsync(ApplicationDbContext context, long tenantId)
     {
-        foreach (var item in PribeVik.Common.Dictionaries.PaymentStatusDictionary.GetPaymentStatuses())
+        foreach (var item in PaymentStatusDictionary.GetPaymentStatuses())
         {
             var exists = await context.PaymentStatuses
                 .AsNoTracking()
                 .AnyAsync(e => e.Name == item.Name && e.TenantId == tenantId);
             if (!exists)
             {
-                await context.PaymentStatuses.AddAsync(new PribeVik.Domain.Entities.Fms.PaymentStatus
+                await context.PaymentStatuses.AddAsync(new PaymentStatus
                 {
                     Name = item.Name,
                     IsActive = true,
@@ -991,14 +991,14 @@ public static class ApplicationDbContextSeed
 
     private static async Task SeedGlAccountTypesAsync(ApplicationDbContext context, long tenantId)
     {
-        foreach (var item in PribeVik.Common.Dictionaries.GlAccountTypeDictionary.GetGlAccountTypes())
+        foreach (var item in GlAccountTypeDictionary.GetGlAccountTypes())
         {
             var exists = await context.GlAccountTypes
                 .AsNoTracking()
                 .AnyAsync(e => e.Name == item.Name && e.TenantId == tenantId);
             if (!exists)
             {
-                await context.GlAccountTypes.AddAsync(new PribeVik.Domain.Entities.Fms.GlAccountType
+                await context.GlAccountTypes.AddAsync(new GlAccountType
                 {
                     Name = item.Name,
                     IsActive = true,
@@ -1011,14 +1011,14 @@ public static class ApplicationDbContextSeed
 
     private static async Task SeedGlPeriodStatusesAsync(ApplicationDbContext context, long tenantId)
     {
-        foreach (var item in PribeVik.Common.Dictionaries.GlPeriodStatusDictionary.GetGlPeriodStatuses())
+        foreach (var item in GlPeriodStatusDictionary.GetGlPeriodStatuses())
         {
             var exists = await context.GlPeriodStatuses
                 .AsNoTracking()
                 .AnyAsync(e => e.Name == item.Name && e.TenantId == tenantId);
             if (!exists)
             {
-                await context.GlPeriodStatuses.AddAsync(new PribeVik.Domain.Entities.Fms.GlPeriodStatus
+                await context.GlPeriodStatuses.AddAsync(new GlPeriodStatus
                 {
                     Name = item.Name,
                     IsActive = true,
@@ -1031,14 +1031,14 @@ public static class ApplicationDbContextSeed
 
     private static async Task SeedGlJournalSourceTypesAsync(ApplicationDbContext context, long tenantId)
     {
-        foreach (var item in PribeVik.Common.Dictionaries.GlJournalSourceTypeDictionary.GetGlJournalSourceTypes())
+        foreach (var item in GlJournalSourceTypeDictionary.GetGlJournalSourceTypes())
         {
             var exists = await context.GlJournalSourceTypes
                 .AsNoTracking()
                 .AnyAsync(e => e.Name == item.Name && e.TenantId == tenantId);
             if (!exists)
             {
-                await context.GlJournalSourceTypes.AddAsync(new PribeVik.Domain.Entities.Fms.GlJournalSourceType
+                await context.GlJournalSourceTypes.AddAsync(new GlJournalSourceType
                 {
                     Name = item.Name,
                     IsActive = true,
@@ -1051,14 +1051,14 @@ public static class ApplicationDbContextSeed
 
     private static async Task SeedGlJournalStatusesAsync(ApplicationDbContext context, long tenantId)
     {
-        foreach (var item in PribeVik.Common.Dictionaries.GlJournalStatusDictionary.GetGlJournalStatuses())
+        foreach (var item in GlJournalStatusDictionary.GetGlJournalStatuses())
         {
             var exists = await context.GlJournalStatuses
                 .AsNoTracking()
                 .AnyAsync(e => e.Name == item.Name && e.TenantId == tenantId);
             if (!exists)
             {
-                await context.GlJournalStatuses.AddAsync(new PribeVik.Domain.Entities.Fms.GlJournalStatus
+                await context.GlJournalStatuses.AddAsync(new GlJournalStatus
                 {
                     Name = item.Name,
                     IsActive = true,
@@ -1111,7 +1111,7 @@ public static class ApplicationDbContextSeed
 
             // Roles are compared by name with the Description attribute of RolesEnum.SuperAdmin.
             // The comparison is exact and case-sensitive.
-            var superAdminRoleName = PribeVik.Common.Helpers.EnumHelper.DescriptionAttr(PribeVik.Common.Enums.RolesEnum.SuperAdmin);
+            var superAdminRoleName = EnumHelper.DescriptionAttr(RolesEnum.SuperAdmin);
             var permissionsCreated = 0;
             var permissionsSkipped = 0;
 
@@ -1141,23 +1141,19 @@ public static class ApplicationDbContextSeed
 
                     // Determine permission values based on role type
                     // SuperAdmin gets all permissions, others get view-only
-                    var canView = true;
                     // Every non-SuperAdmin role is created with CanView only. Broader rights have
                     // to be granted after seeding.
-                    var canCreate = role.Name == superAdminRoleName;
-                    var canEdit = role.Name == superAdminRoleName;
-                    var canDelete = role.Name == superAdminRoleName;
-                    var canExport = role.Name == superAdminRoleName;
+                    var isSuperAdmin = role.Name == superAdminRoleName;
 
                     var createDto = new CreateRoleScreenPermissionRequestDto
                     {
                         RoleId = role.Id,
                         ScreenId = screen.Id,
-                        CanView = canView,
-                        CanCreate = canCreate,
-                        CanEdit = canEdit,
-                        CanDelete = canDelete,
-                        CanExport = canExport,
+                        CanView = true,
+                        CanCreate = isSuperAdmin,
+                        CanEdit = isSuperAdmin,
+                        CanDelete = isSuperAdmin,
+                        CanExport = isSuperAdmin,
                         IsActive = true
                     };
 
