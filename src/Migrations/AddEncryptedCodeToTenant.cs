@@ -1,7 +1,6 @@
 using Microsoft.EntityFrameworkCore.Infrastructure;
 using Microsoft.EntityFrameworkCore.Migrations;
 using PribeVik.Persistence;
-using Microsoft.Extensions.Configuration;
 
 #nullable disable
 
